@@ -14,9 +14,9 @@ public class TimerEscena : MonoBehaviour {
 	}
 	
 	void Update () {	
-		// Time.time counts from startup, not from scene load, so after a reload the clock starts
-		// partway through.
-		seconds = (int)Time.time - minutes * 60;//los segundos del minuto actual salen del time.time
+		// Time.timeSinceLevelLoad counts from the scene's load, so after a reload the clock starts
+		// from 0 again.
+		seconds = (int)Time.timeSinceLevelLoad - minutes * 60;//los segundos del minuto actual salen del time.timeSinceLevelLoad
 		
 		//cuando el segundo sea 60 
 		//le sumamos un minuto y
