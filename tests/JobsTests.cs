@@ -140,17 +140,20 @@ public class JobsTests {
 		GameObject pieza = null;
 		Escena(() => {
 			Mundo();
-			Caja("Marco", "Marco", new Vector3(3, 0, 3), true).transform.rotation = Quaternion.Euler(0, 90, 0);
+			// Below the ray, so that the player reaches the piece over it.
+			Caja("Marco", "Marco", new Vector3(3, -0.6f, 3), true).transform.rotation = Quaternion.Euler(0, 90, 0);
 			pieza = Pieza(new Vector3(3.4f, 0, 2.8f), 11);
+			Jugador().transform.position = new Vector3(0, 0, 2.8f);
 		});
 		TextWriter consola = Console.Out;
 		StringWriter salida = new StringWriter();
 		Console.SetOut(salida);
-		Frames(2);
-		pieza.SendMessage("cambiarbool");
+		Space();
+		Frames(1);
+		Space();
 		Frames(5);
 		Console.SetOut(consola);
-		Cerca(new Vector3(3, 0.5f, 3), pieza.transform.position);
+		Cerca(new Vector3(3, -0.1f, 3), pieza.transform.position);
 		Assert.Equal(Quaternion.Euler(0, 90, 0), pieza.transform.rotation);
 		Assert.Null(pieza.GetComponent<Animator>());
 		Assert.Equal(new[] {"", ""}, salida.ToString().Trim().Split("Sound: clip"));

@@ -66,12 +66,7 @@ public class GameObject : Object {
 	}
 
 	// Calls the method of that name, private ones included, on each script of the object.
-	public void SendMessage(string methodName) {
-		foreach (Component c in components.ToArray()) {
-			MethodInfo m = c.GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null);
-			if (m != null) m.Invoke(c, null);
-		}
-	}
+	public void SendMessage(string methodName) { Send(methodName, null); }
 
 	internal void Send(string methodName, object arg) {
 		foreach (Component c in components.ToArray()) {
