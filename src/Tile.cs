@@ -28,9 +28,9 @@ public class Tile : MonoBehaviour {
 	{
 		//Si detecta que la posicion del tile es igual a la del plano la regrezara a su posicion de inicio para que no quede incrustada
 		//y asi detener que se traben las otras calles y no se puedan aplicar snap
-		if (Collision.gameObject.transform.position == transform.parent.position)
+		if (transform.parent != null && Collision.gameObject.transform.position == transform.parent.position)
 		{
-			// transform.parent must exist here; this snaps the tile back to its parent.
+			// Only a tile that has a parent is snapped back to it.
 			transform.position = transform.parent.position;
 		}
 		if(Collision.gameObject.tag == "Tile")

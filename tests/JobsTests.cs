@@ -291,6 +291,12 @@ public class JobsTests {
 		Frames(1);
 		Assert.NotEqual(antes, calle.transform.position);
 		DentroDeLosLimites(calle.transform.position);
+		// A street that the player let go has no parent, and moves all the same.
+		calle.transform.parent = null;
+		antes = calle.transform.position;
+		Caja("Pieza", "Tile", antes);
+		Frames(1);
+		Assert.NotEqual(antes, calle.transform.position);
 	}
 
 	[Fact]
