@@ -5,11 +5,11 @@ public class TilesSnap : MonoBehaviour {
 	public AudioClip tileClip;
 	//esto servira para permitir que se haga el snap solo cuando el jugador lo active con
 	//la barra espaciadora
-	private bool triggerONLOCO;
+	private bool snapPermitido;
 	//esto sirve como para que el codigo solo funcione una sola vez cuando estas encima del marco
-	private bool lookeado;
+	private bool mundoAvisado;
 	//esto es para determinar que tipo de casa  es para hacerla aportar
-	private string layerlol;
+	private string layerCasa;
 
 	//esto sirve para ajustar correctamente la altura de las casas
 	public Vector3 desface;
@@ -24,13 +24,13 @@ public class TilesSnap : MonoBehaviour {
 		//evita que suene al principio del juego
 		audio.Stop ();
 		//detecta y determina q tipo de tile es con respecto a su layer
-		layerlol = gameObject.layer.ToString();
+		layerCasa = gameObject.layer.ToString();
 	}
 	
 	void OnTriggerStay(Collider col) {
 		// Snapping only runs after cambiarbool has set this flag, which is raised by an animation
 		// event.
-		if(triggerONLOCO == true){
+		if(snapPermitido == true){
 			if(col.gameObject.tag == "Marco")
 			{
 			//cambio la posicion y la rotacion de las casas cuando estan las condiciones anteriores
@@ -38,14 +38,13 @@ public class TilesSnap : MonoBehaviour {
 			transform.rotation = col.gameObject.transform.rotation;
 			
 			//se destruye para que asi el Resize funcione de acuerdo con lo deseado
-			Animator anim = transform.GetComponent<Animator>();
 			// The Animator is removed so it no longer drives the transform set just above; it is
 			// gone after the first snap.
-			Destroy(anim);
+			Destroy(transform.GetComponent<Animator>());
 
 				// The world is notified only once per piece, even though OnTriggerStay fires every
 				// physics step.
-				if(lookeado == false)
+				if(mundoAvisado == false)
 				{
 					
 					//Servira para enviarle un mensaje a la estructura final
@@ -56,27 +55,27 @@ public class TilesSnap : MonoBehaviour {
 
 					// The layer number is compared as a string, so layers 8 to 11 map to water,
 					// sand, forest and grass.
-					if(layerlol == "8"){
+					if(layerCasa == "8"){
 						mundo.SendMessage ("agregarAgua");//envia mensaje para agregar 1 a las aguas
 					}
-					else if (layerlol == "9"){
+					else if (layerCasa == "9"){
 						mundo.SendMessage ("agregarArena");//envia mensaje para agregar 1 a Arena
 						Debug.Log ("Hola");
 					}
-					else if (layerlol == "10"){
+					else if (layerCasa == "10"){
 						mundo.SendMessage ("agregarBosque");//envia mensaje para agregar un 1 al bosque
 					}
-					else if (layerlol == "11"){
+					else if (layerCasa == "11"){
 						mundo.SendMessage ("agregarPasto");//envia mensaje para agregar 1 al pasto
 					}
 					
-					lookeado = true; //no permite que el codigo se repita
+					mundoAvisado = true; //no permite que el codigo se repita
 				}
 			}	
 		else{
 				// Touching anything that is not a frame clears the flag, so the piece must be
 				// raised again before it can snap.
-				triggerONLOCO = false; //si no se ha apretado espacio este no funciona el trigger
+				snapPermitido = false; //si no se ha apretado espacio este no funciona el trigger
 			}
 		}
 	}
@@ -84,6 +83,6 @@ public class TilesSnap : MonoBehaviour {
 	//esto pasa el bool del legacyevents
 	void cambiarbool()
 	{
-		triggerONLOCO = true;
+		snapPermitido = true;
 	}
 }
