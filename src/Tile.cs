@@ -24,16 +24,16 @@ public class Tile : MonoBehaviour {
 		mytransform.position = new Vector3 (mytransform.position.x,0,mytransform.position.z);
 	}
 
-	void OnCollisionEnter (Collision Collision) //Si en la posición de genero se encuentra algún objeto del tipo del que sale esta función este tile funcionará de manera diferente
+	void OnCollisionEnter (Collision collision) //Si en la posición de genero se encuentra algún objeto del tipo del que sale esta función este tile funcionará de manera diferente
 	{
 		//Si detecta que la posicion del tile es igual a la del plano la regrezara a su posicion de inicio para que no quede incrustada
 		//y asi detener que se traben las otras calles y no se puedan aplicar snap
-		if (transform.parent != null && Collision.gameObject.transform.position == transform.parent.position)
+		if (transform.parent != null && collision.gameObject.transform.position == transform.parent.position)
 		{
 			// Only a tile that has a parent is snapped back to it.
 			transform.position = transform.parent.position;
 		}
-		if(Collision.gameObject.tag == "Tile")
+		if(collision.gameObject.tag == "Tile")
 		{
 			// When a tile hits another tile it is moved to a new random spot on the plane. It may
 			// collide again and move again.
