@@ -23,8 +23,8 @@ public class TimerEscena : MonoBehaviour {
 		//los segundos regresan a 0
 		if (seconds == 60)
 		{
-			// Seconds are recomputed from Time.time each frame, so resetting them to 0 here only
-			// lasts until the next frame.
+			// Seconds are recomputed from Time.timeSinceLevelLoad each frame, so resetting them to 0
+			// here only lasts until the next frame.
 			minutes++;
 			seconds= 0;
 		}
